@@ -129,9 +129,6 @@ public class GameManager : MonoBehaviour
 				GameObject LevelcompleteDot1 = levelCompletePoint[car1LevelCompleteIdx-1].gameObject;
 				LevelcompleteDot1.SetActive(false);
 			}
-			// This is a second decrement per frame in Level2, so the countdown runs twice as fast:
-			// 6 s of countdown at 60 fps clears in about 3 s.
-			timeloading -=Time.deltaTime;
 
 		}
 		if(arrowScript )
