@@ -49,7 +49,8 @@ public static class Program
 		{
 			if (words[0] == "wait")
 			{
-				for (int i = 0; i < Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) * 30); i++)
+				double frames = Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) * 30);
+				for (int i = 0; i < frames; i++)
 				{
 					PlayerLoop.Frame(1f / 30);
 				}
@@ -109,9 +110,7 @@ public static class Program
 	/// </summary>
 	static void Step()
 	{
-		var before = PlayerLoop.objects;
-		PlayerLoop.Frame(1f / 30);
-		if (PlayerLoop.objects != before)
+		if (PlayerLoop.Frame(1f / 30))
 		{
 			PlayerLoop.Frame(1f / 30);
 		}
@@ -125,9 +124,10 @@ public static class Program
 	static string Screen()
 	{
 		string screen = Application.loadedLevelName + ": " + string.Join(", ", PlayerLoop.objects.FindAll(o => o.activeSelf).ConvertAll(o => o.name));
-		if (Car() != null)
+		GameObject car = Car();
+		if (car != null)
 		{
-			screen += "; " + Car().name + " at " + Car().transform.position;
+			screen += "; " + car.name + " at " + car.transform.position;
 		}
 		return screen;
 	}

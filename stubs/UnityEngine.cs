@@ -339,8 +339,9 @@ namespace UnityEngine
 		/// <summary>
 		/// Start on the scripts that have not started, then the triggers of colliders that have
 		/// come within one unit of each other, then Update; a scene load waits for the frame's end.
+		/// Returns whether the frame loaded a scene.
 		/// </summary>
-		public static void Frame(float seconds)
+		public static bool Frame(float seconds)
 		{
 			Time.deltaTime = seconds * Time.timeScale;
 			Each("Start");
@@ -362,10 +363,12 @@ namespace UnityEngine
 				}
 			}
 			Each("Update");
-			if (pending >= 0)
+			bool loads = pending >= 0;
+			if (loads)
 			{
 				Load(pending);
 			}
+			return loads;
 		}
 
 		static void Each(string message)
