@@ -109,25 +109,21 @@ public class GameManager : MonoBehaviour
 		}
 		if(Application.loadedLevelName == "Level1")
 		{
-			GameObject LevelcompleteDot = levelCompletePoint[levelCompleteIndex].gameObject;
-			LevelcompleteDot.SetActive(true);
+			levelCompletePoint[levelCompleteIndex].gameObject.SetActive(true);
 			// Hides the previous level's goal point. The check keeps index 0 from reaching -1.
 			if(levelLoaded != 0)
 			{
-				GameObject LevelcompleteDot1 = levelCompletePoint[levelCompleteIndex-1].gameObject;
-				LevelcompleteDot1.SetActive(false);
+				levelCompletePoint[levelCompleteIndex-1].gameObject.SetActive(false);
 			}
 		}
 		if(Application.loadedLevelName == "Level2")
 		{
-			GameObject LevelcompleteDot = levelCompletePoint[car1LevelCompleteIdx].gameObject;
-			LevelcompleteDot.SetActive(true);
+			levelCompletePoint[car1LevelCompleteIdx].gameObject.SetActive(true);
 			Debug.Log(""+airportlevel);
 			if(airportlevel != 0)
 			{
 				Debug.Log("This Condiotion Wrking");
-				GameObject LevelcompleteDot1 = levelCompletePoint[car1LevelCompleteIdx-1].gameObject;
-				LevelcompleteDot1.SetActive(false);
+				levelCompletePoint[car1LevelCompleteIdx-1].gameObject.SetActive(false);
 			}
 
 		}
@@ -333,8 +329,7 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	public void Next()
 	{
-		GameObject LevelcompleteDot = levelCompletePoint[levelCompleteIndex].gameObject;
-		LevelcompleteDot.SetActive(false);
+		levelCompletePoint[levelCompleteIndex].gameObject.SetActive(false);
 		levelCompletePanel.SetActive(false);
 		Application.LoadLevel("LevelsCity");
 		playerCar.GetComponent<Rigidbody>().constraints=RigidbodyConstraints.None;
@@ -345,8 +340,7 @@ public class GameManager : MonoBehaviour
 		playerCar.transform.rotation = respawnPoint[respwanPointIdx].transform.rotation;
 		transform.position = levelCompletePoint[levelCompleteIndex].transform.position;
 		transform.rotation = levelCompletePoint[levelCompleteIndex].transform.rotation;
-		GameObject LevelcompleteDot1 = levelCompletePoint[levelCompleteIndex].gameObject;
-		LevelcompleteDot1.SetActive(true);
+		levelCompletePoint[levelCompleteIndex].gameObject.SetActive(true);
 	}
 
 	/// <summary>
@@ -354,8 +348,7 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	public void Next2()
 	{
-		GameObject LevelcompleteDot = levelCompletePoint[car1LevelCompleteIdx].gameObject;
-		LevelcompleteDot.SetActive(false);
+		levelCompletePoint[car1LevelCompleteIdx].gameObject.SetActive(false);
 		levelCompletePanel.SetActive(false);
 		Application.LoadLevel("LevelsAirPort");
 		playerCar1.GetComponent<Rigidbody>().constraints=RigidbodyConstraints.None;
@@ -366,8 +359,7 @@ public class GameManager : MonoBehaviour
 		playerCar1.transform.rotation = respawnPoint[car1RespawnIdx].transform.rotation;
 		transform.position = levelCompletePoint[car1LevelCompleteIdx].transform.position;
 		transform.rotation = levelCompletePoint[car1LevelCompleteIdx].transform.rotation;
-		GameObject LevelcompleteDot1 = levelCompletePoint[car1LevelCompleteIdx].gameObject;
-		LevelcompleteDot1.SetActive(true);
+		levelCompletePoint[car1LevelCompleteIdx].gameObject.SetActive(true);
 	}
 
 	public void restart1()
