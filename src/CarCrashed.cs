@@ -63,9 +63,9 @@ public class CarCrashed : MonoBehaviour
 	{
 		Application.LoadLevel("MainMenu");
 	}
-	void OnTriggerEnter (Collider Obstacle)
+	void OnTriggerEnter (Collider other)
 	{
-		if (Obstacle.tag == "Obstacle")
+		if (other.tag == "Obstacle")
 		{
 			LevelFailSound.SetActive(true);
 			Bus.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezePosition;

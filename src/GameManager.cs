@@ -41,8 +41,8 @@ public class GameManager : MonoBehaviour
 		// reaches 0.
 		AudioListener.pause = true;
 		interstitial = new InterstitialAd(adUnitId);
-		AdRequest request2 = new AdRequest.Builder().Build();
-		interstitial.LoadAd(request2);
+		AdRequest request = new AdRequest.Builder().Build();
+		interstitial.LoadAd(request);
 		interstitial.OnAdClosed+= AdClosed;
 		HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
 		Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID");
@@ -132,25 +132,25 @@ public class GameManager : MonoBehaviour
 			if(Application.loadedLevelName == "Level1")
 			{
 				
-				Quaternion RotTemp = Quaternion.LookRotation(levelCompletePoint[levelCompleteIndex].position - transform.position);
+				Quaternion goalRotation = Quaternion.LookRotation(levelCompletePoint[levelCompleteIndex].position - transform.position);
 				// Slerp clamps t to 1. At 60 fps t is about 0.83, and below 50 fps the arrow snaps
 				// straight to the goal.
-				transform.rotation = Quaternion.Slerp(transform.rotation, RotTemp, Time.deltaTime * 50f);
+				transform.rotation = Quaternion.Slerp(transform.rotation, goalRotation, Time.deltaTime * 50f);
 			}
 			if(Application.loadedLevelName == "Level2")
 			{
 				Debug.Log("aaaa");
-				Quaternion RotTemp = Quaternion.LookRotation(levelCompletePoint[car1LevelCompleteIdx].position - transform.position);
-				transform.rotation = Quaternion.Slerp(transform.rotation, RotTemp, Time.deltaTime * 50f);
+				Quaternion goalRotation = Quaternion.LookRotation(levelCompletePoint[car1LevelCompleteIdx].position - transform.position);
+				transform.rotation = Quaternion.Slerp(transform.rotation, goalRotation, Time.deltaTime * 50f);
 				}
 		}
 	}
-	void OnTriggerEnter(Collider LevelEnd)
+	void OnTriggerEnter(Collider other)
 	{
 		// The city car writes "Level01".."Level016" for levelLoaded 0..15, the keys LevelManager
 		// reads. The airport car below writes "Levela".."Levelp" for airportlevel 0..15. An index
 		// outside 0..15 writes no key.
-		if(LevelEnd.tag == "Player")
+		if(other.tag == "Player")
 		{
 			levelCompletePanel.SetActive (true);
 		   	playerCar.GetComponent<Rigidbody>().constraints=RigidbodyConstraints.FreezePosition;
@@ -237,7 +237,7 @@ public class GameManager : MonoBehaviour
 				PlayerPrefs.SetInt("Level016",1);
 			}
 		}
-		if(LevelEnd.tag == "Player2")
+		if(other.tag == "Player2")
 		{
 			levelCompletePanel.SetActive (true);
 			playerCar1.GetComponent<Rigidbody>().constraints=RigidbodyConstraints.FreezePosition;
