@@ -61,7 +61,19 @@ public class CarCrashed : MonoBehaviour
 	}
 	public void MainMenu()
 	{
+		Time.timeScale = 1;
 		Application.LoadLevel("MainMenu");
+	}
+	/// <summary>
+	/// Undoes the crash when a restart moves the car back instead of reloading the scene.
+	/// </summary>
+	public void Respawn()
+	{
+		carHit = false;
+		carCrashedPanel.SetActive(false);
+		LevelFailSound.SetActive(false);
+		Cam.GetComponent<RCCCarCamera>().enabled = true;
+		Cam.GetComponent<RCCCamManager>().enabled = true;
 	}
 	void OnTriggerEnter (Collider other)
 	{

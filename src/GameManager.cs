@@ -397,6 +397,8 @@ public class GameManager : MonoBehaviour
 			playerCar.transform.rotation = respawnPoint[respwanPointIdx].transform.rotation;
 			levelCompletePanel.SetActive(false);
 			levelFail.SetActive(false);
+			playerCar.GetComponent<Rigidbody>().constraints=RigidbodyConstraints.None;
+			FindObjectOfType<CarCrashed>().Respawn();
 		}
 	}
 	void AdClosed(object sender, System.EventArgs args)

@@ -66,6 +66,11 @@ public class Main : MonoBehaviour {
 		Application.LoadLevel ("Scenes");
 	}
 
+	void OnDestroy () {
+		interstitial.OnAdClosed -= AdClosed;
+		interstitial.Destroy ();
+	}
+
 	void AdClosed (object sender, System.EventArgs args){
 		// Closing the ad ends the countdown, so the next Update hides the loading screen instead
 		// of waiting out the remaining time.

@@ -81,6 +81,7 @@ public class Navigator : MonoBehaviour {
 
 	public void MainMenu()
 	{
+		Time.timeScale = 1;
 		Application.LoadLevel("MainMenu");
 	}
 }

@@ -144,5 +144,13 @@ namespace GoogleMobileAds.Api
 				}
 			}
 		}
+
+		/// <summary>
+		/// Releases the ad; it can't be shown again.
+		/// </summary>
+		public void Destroy()
+		{
+			loaded = false;
+		}
 	}
 }

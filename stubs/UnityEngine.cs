@@ -74,6 +74,22 @@ namespace UnityEngine
 		{
 			return gameObject.GetComponent<T>();
 		}
+
+		/// <summary>
+		/// The first script of that type on an active object of the loaded scene.
+		/// </summary>
+		public static T FindObjectOfType<T>() where T : Component
+		{
+			foreach (GameObject o in PlayerLoop.objects)
+			{
+				T found = o.GetComponent<T>();
+				if (o.activeSelf && found != null)
+				{
+					return found;
+				}
+			}
+			return null;
+		}
 	}
 
 	public class Behaviour : Component
@@ -325,10 +341,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// The old scene's objects go and the new scene's are built.
+		/// The old scene's objects are destroyed and go, and the new scene's are built.
 		/// </summary>
 		public static void Load(int index)
 		{
+			Each("OnDestroy");
 			scene = index;
 			pending = -1;
 			objects = new List<GameObject>();

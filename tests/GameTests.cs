@@ -179,6 +179,12 @@ public class GameTests
 		Assert.Same(goal, Find("LevelComplete"));
 		Assert.Equal("(100.0, 0.0, 0.0)", Find("Bus").transform.position.ToString());
 		Assert.False(Shown("levelCompletePanel"));
+		Assert.Equal(RigidbodyConstraints.None, Find("Bus").GetComponent<Rigidbody>().constraints);
+		Play("drive Obstacle", "restart", "wait 1");
+		Assert.False(Shown("CarCrashedPanel"));
+		Assert.False(Shown("LevelFailSound"));
+		Assert.Equal(RigidbodyConstraints.None, Find("Bus").GetComponent<Rigidbody>().constraints);
+		Assert.True(Find("Main Camera").GetComponent<RCCCarCamera>().enabled);
 		Play("MainMenu", "Play", "City", "Level01");
 		output.GetStringBuilder().Clear();
 		Play("restart");
@@ -208,8 +214,9 @@ public class GameTests
 		Assert.True(Shown("CarCrashedPanel"));
 		Assert.True(Distance(start, cam.position) > 5);
 		Assert.InRange(Distance(cam.position, Find("Bus").transform.position), distance * 0.99, distance * 1.01);
-		Play("MainMenu");
+		Play("Pause", "MainMenu");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
@@ -236,6 +243,7 @@ public class GameTests
 		Assert.True(Program.quit);
 		Play("MainMenu");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
